@@ -38,6 +38,15 @@ public GUIStyle mute;
 	}
 	
 	void Update () {
+		// The cooldowns run while a power is spent: 300 seconds for the wall, 180 for the nudge.
+		if(PlayerPrefs.GetInt("wallready") == 0){
+			PlayerPrefs.SetFloat("wallTimer",PlayerPrefs.GetFloat("wallTimer")+Time.deltaTime);
+			if(PlayerPrefs.GetFloat("wallTimer") > 300){ PlayerPrefs.SetInt("wallready",1); }
+		}
+		if(PlayerPrefs.GetInt("nudgeready") == 0){
+			PlayerPrefs.SetFloat("nudgeTimer",PlayerPrefs.GetFloat("nudgeTimer")+Time.deltaTime);
+			if(PlayerPrefs.GetFloat("nudgeTimer") > 180){ PlayerPrefs.SetInt("nudgeready",1); }
+		}
 	}
 	
 void OnGUI(){
@@ -87,9 +96,8 @@ if(GUI.Button( new Rect (0,0,(camera.pixelWidth/100* 13),(Screen.height/10)),str
 		
 		else if(PlayerPrefs.GetInt("wallready") == 0){
 		
-		// The countdown label is the whole minutes left out of 300 seconds: "1" covers 240 to 300.
-		// A timer in a gap such as 239.9 to 240, or at exactly 0, matches no branch and draws no
-		// button.
+		// The countdown label is the whole minutes left out of 300 seconds: "1" covers 240 to 300,
+		// and the ranges meet down to 0.
 		if(PlayerPrefs.GetFloat("wallTimer") >= 240 && PlayerPrefs.GetFloat("wallTimer") <= 300){
 		if(GUI.Button( new Rect ((camera.pixelWidth/100*85),(camera.pixelHeight/10*7),(camera.pixelWidth/100* 13),(Screen.height/10)),"1",wall)){
 		
@@ -101,7 +109,7 @@ if(GUI.Button( new Rect (0,0,(camera.pixelWidth/100* 13),(Screen.height/10)),str
 		
 		}
 		
-		else if(PlayerPrefs.GetFloat("wallTimer") >= 180 && PlayerPrefs.GetFloat("wallTimer") <= 239.9f){
+		else if(PlayerPrefs.GetFloat("wallTimer") >= 180 && PlayerPrefs.GetFloat("wallTimer") < 240){
 		if(GUI.Button( new Rect ((camera.pixelWidth/100*85),(camera.pixelHeight/10*7),(camera.pixelWidth/100* 13),(Screen.height/10)),"2",wall)){
 		
 		
@@ -109,7 +117,7 @@ if(GUI.Button( new Rect (0,0,(camera.pixelWidth/100* 13),(Screen.height/10)),str
 		
 		}
 		
-		else if(PlayerPrefs.GetFloat("wallTimer") >= 120 && PlayerPrefs.GetFloat("wallTimer") <= 179.9f){
+		else if(PlayerPrefs.GetFloat("wallTimer") >= 120 && PlayerPrefs.GetFloat("wallTimer") < 180){
 		if(GUI.Button( new Rect ((camera.pixelWidth/100*85),(camera.pixelHeight/10*7),(camera.pixelWidth/100* 13),(Screen.height/10)),"3",wall)){
 		
 		
@@ -117,7 +125,7 @@ if(GUI.Button( new Rect (0,0,(camera.pixelWidth/100* 13),(Screen.height/10)),str
 		
 		}
 		
-		else if(PlayerPrefs.GetFloat("wallTimer") >= 60 && PlayerPrefs.GetFloat("wallTimer") <= 119.9f){
+		else if(PlayerPrefs.GetFloat("wallTimer") >= 60 && PlayerPrefs.GetFloat("wallTimer") < 120){
 		if(GUI.Button( new Rect ((camera.pixelWidth/100*85),(camera.pixelHeight/10*7),(camera.pixelWidth/100* 13),(Screen.height/10)),"4",wall)){
 		
 		
@@ -125,7 +133,7 @@ if(GUI.Button( new Rect (0,0,(camera.pixelWidth/100* 13),(Screen.height/10)),str
 		
 		}
 		
-		else if(PlayerPrefs.GetFloat("wallTimer") > 0 && PlayerPrefs.GetFloat("wallTimer") <= 59.9f){
+		else if(PlayerPrefs.GetFloat("wallTimer") >= 0 && PlayerPrefs.GetFloat("wallTimer") < 60){
 		if(GUI.Button( new Rect ((camera.pixelWidth/100*85),(camera.pixelHeight/10*7),(camera.pixelWidth/100* 13),(Screen.height/10)),"5",wall)){
 		
 	
@@ -159,7 +167,7 @@ if(GUI.Button( new Rect (0,0,(camera.pixelWidth/100* 13),(Screen.height/10)),str
 		}
 		
 		
-		else if(PlayerPrefs.GetFloat("nudgeTimer") >= 60 && PlayerPrefs.GetFloat("nudgeTimer") <= 119.9f){
+		else if(PlayerPrefs.GetFloat("nudgeTimer") >= 60 && PlayerPrefs.GetFloat("nudgeTimer") < 120){
 		if(GUI.Button( new Rect (0,(camera.pixelHeight/10*7),(camera.pixelWidth/100* 13),(Screen.height/10)),"2",nudge)){
 		
 		
@@ -168,7 +176,7 @@ if(GUI.Button( new Rect (0,0,(camera.pixelWidth/100* 13),(Screen.height/10)),str
 		}
 		
 		
-		else if(PlayerPrefs.GetFloat("nudgeTimer") > 0 && PlayerPrefs.GetFloat("nudgeTimer") <= 59.59f){
+		else if(PlayerPrefs.GetFloat("nudgeTimer") >= 0 && PlayerPrefs.GetFloat("nudgeTimer") < 60){
 		if(GUI.Button( new Rect (0,(camera.pixelHeight/10*7),(camera.pixelWidth/100* 13),(Screen.height/10)),"3",nudge)){
 		
 		

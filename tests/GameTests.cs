@@ -75,6 +75,55 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void WallRisesDropsTwentySecondsLaterAndComesBackAfterItsCooldown() {
+		PlayerPrefs.SetInt("wallready", 1);
+		Stage();
+		Transform wall = Find("Wall").transform;
+		Click("wall");
+		Program.Wait(19);
+		Assert.InRange(wall.position.y, 0.19f, 0.23f);
+		Program.Wait(6);
+		Assert.InRange(wall.position.y, -2.93f, -2.87f);
+		Assert.Equal("5", Text("wall"));
+		Program.Wait(300);
+		Assert.Equal("", Text("wall"));
+	}
+
+	[Fact]
+	public void NudgePushesEachCoinOnceThenCoolsDown() {
+		PlayerPrefs.SetInt("nudgeready", 1);
+		Stage();
+		Click("nudge");
+		Program.Wait(1);
+		Vector3 push = new Vector3(0, 40, -40);
+		Assert.Equal(new[] { push, push, push }, Application.objects.Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null).Select(b => b.velocity));
+		Assert.Equal("3", Text("nudge"));
+		Program.Wait(180);
+		Assert.Equal("", Text("nudge"));
+	}
+
+	[Fact]
+	public void CooldownsCountDownFromFirstLaunch() {
+		Stage();
+		Program.Wait(30);
+		string[] seen = new string[6];
+		for (int i = 0; i < 6; i++) {
+			seen[i] = Text("wall") + Text("nudge");
+			Program.Wait(60);
+		}
+		Assert.Equal(new[] { "53", "42", "31", "2", "1", "" }, seen);
+	}
+
+	[Fact]
+	public void CountdownDrawsItsDigitBetweenRanges() {
+		PlayerPrefs.SetFloat("wallTimer", 239.95f);
+		PlayerPrefs.SetFloat("nudgeTimer", 59.7f);
+		Stage();
+		Assert.Equal("2", Text("wall"));
+		Assert.Equal("3", Text("nudge"));
+	}
+
+	[Fact]
 	public void XpFillsTheBarAndLevelsUp() {
 		PlayerPrefs.SetInt("curlvl", 2);
 		Stage();
