@@ -35,6 +35,11 @@ public GUIStyle mute;
 			PlayerPrefs.SetInt ("firstrun", 1);
 		}
 		
+		// A saved mute lasts across sessions.
+		if(PlayerPrefs.GetInt ("muted") == 1){
+			audio.Stop();
+		}
+		
 	}
 	
 	void Update () {

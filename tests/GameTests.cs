@@ -49,6 +49,19 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void MuteStopsTheMusicAndLastsAcrossSessions() {
+		Stage();
+		Click("mute");
+		Assert.False(Find("Main Camera").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(1, PlayerPrefs.GetInt("muted"));
+		Stage();
+		Assert.False(Find("Main Camera").GetComponent<AudioSource>().isPlaying);
+		Click("mute");
+		Assert.True(Find("Main Camera").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0, PlayerPrefs.GetInt("muted"));
+	}
+
+	[Fact]
 	public void HudShowsCoinsAndLevelAndOpensTheStore() {
 		PlayerPrefs.SetInt("firstrun", 1);
 		PlayerPrefs.SetInt("coins", 123);
