@@ -24,10 +24,10 @@ public DateTime oldDate;
 						// One coin is granted per nine whole minutes away. For example, 95 minutes
 						// gives 10 coins.
 						int downcoin = (int)(differencesec/9);
-// A total of 500 or more is set to exactly 500, which also lowers a balance already above 500.
+// The idle coins raise the balance up to 500 at most, and never lower one already above it.
 if(PlayerPrefs.GetInt("coins")+downcoin < 500){
 			PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")+downcoin);							
-			}else{
+			}else if(PlayerPrefs.GetInt("coins") < 500){
 			
 			PlayerPrefs.SetInt("coins",500);	
 			}					

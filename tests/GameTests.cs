@@ -156,6 +156,7 @@ public class GameTests {
 	[Theory]
 	[InlineData(50, 60)]
 	[InlineData(495, 500)]
+	[InlineData(600, 600)]
 	public void IdleCoinsComeOneEveryNineMinutesUpTo500(int coins, int expected) {
 		PlayerPrefs.SetInt("firstrun", 1);
 		PlayerPrefs.SetInt("coins", coins);
