@@ -14,7 +14,7 @@ public float sizebar;
 
 	void Start () {
 	
-	PlayerPrefs.SetInt("currxp",0);
+	PlayerPrefs.SetInt("currxp",PlayerPrefs.GetInt("currxp"));
 	pos=new Vector2(((Screen.width/100)*4),Screen.height/3);
 	size=new Vector2((Screen.width/20),((Screen.height/3)));
 	sizebar=Screen.height/4;

@@ -139,8 +139,8 @@ public class GameTests {
 	[Fact]
 	public void XpFillsTheBarAndLevelsUp() {
 		PlayerPrefs.SetInt("curlvl", 2);
-		Stage();
 		PlayerPrefs.SetInt("currxp", 6);
+		Stage();
 		Program.Wait(0.04f);
 		Rect fill = GUI.drawn.Single(d => d.style == "full").rect;
 		Assert.Equal(567, fill.y, 3);
