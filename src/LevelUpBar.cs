@@ -47,7 +47,7 @@ public float sizebar;
 	tonextlevel = (PlayerPrefs.GetInt("curlvl")+1)*5f;
 	
 	// With 6 XP at level 2, the stored progress becomes 0.4.
-	PlayerPrefs.SetFloat("lvlprog",(float)(currxpfloat/tonextlevel));
+	PlayerPrefs.SetFloat("lvlprog",currxpfloat/tonextlevel);
 	
 	// This test uses the progress read before this frame's write, so a level-up shows one frame
 	// late.
