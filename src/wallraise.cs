@@ -15,10 +15,9 @@ public class wallraise : MonoBehaviour {
 		CancelInvoke("walldrop");
 		}
 		
-		Vector3 poz = gameObject.transform.position;
 			// The wall rises one unit per second while it is at or below 0.2 and both flags are
 			// set.
-			if(poz.y <= 0.2 && PlayerPrefs.GetInt("wallraise") == 1 && PlayerPrefs.GetInt("wallready") == 1){
+			if(pos.y <= 0.2 && PlayerPrefs.GetInt("wallraise") == 1 && PlayerPrefs.GetInt("wallready") == 1){
 				
 				gameObject.transform.Translate(Vector3.up * Time.deltaTime);
 			
