@@ -20,10 +20,10 @@ public DateTime oldDate;
 			
 						//calculate time in between
 						TimeSpan difference = currentDate.Subtract(oldDate);
-						double differencesec = difference.TotalMinutes;
+						double differencemin = difference.TotalMinutes;
 						// One coin is granted per nine whole minutes away. For example, 95 minutes
 						// gives 10 coins.
-						int downcoin = (int)(differencesec/9);
+						int downcoin = (int)(differencemin/9);
 // The idle coins raise the balance up to 500 at most, and never lower one already above it.
 if(PlayerPrefs.GetInt("coins")+downcoin < 500){
 			PlayerPrefs.SetInt("coins",PlayerPrefs.GetInt("coins")+downcoin);							
