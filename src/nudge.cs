@@ -18,10 +18,10 @@ public Rigidbody CoinBody;
 	if(PlayerPrefs.GetInt("nudge") == 1 && PlayerPrefs.GetInt("nudgeready") ==1){
 	
 	coinlist = GameObject.FindGameObjectsWithTag("Coin");
-	foreach(GameObject coins in coinlist){
+	foreach(GameObject coin in coinlist){
 	
 	// Every object tagged Coin must have a Rigidbody on itself or a child.
-	CoinBody = coins.GetComponentInChildren<Rigidbody>();
+	CoinBody = coin.GetComponentInChildren<Rigidbody>();
 	CoinBody.AddForce(Vector3.up*40);
 	CoinBody.AddForce(Vector3.back*40);
 	
